@@ -58,8 +58,8 @@ namespace UnityEngine
                     if (!a.Holds(b.transform.position, b.size)) continue;
                     now.Add((a, b));
                     if (touching.Contains((a, b))) continue;
-                    foreach (MonoBehaviour m in a.gameObject.components.FindAll(c => c is MonoBehaviour)) Call(m, "OnTriggerEnter2D", b);
-                    foreach (MonoBehaviour m in b.gameObject.components.FindAll(c => c is MonoBehaviour)) Call(m, "OnTriggerEnter2D", a);
+                    foreach (Component c in a.gameObject.components.ToArray()) Call(c, "OnTriggerEnter2D", b);
+                    foreach (Component c in b.gameObject.components.ToArray()) Call(c, "OnTriggerEnter2D", a);
                 }
             touching = now;
 
