@@ -72,27 +72,21 @@ public static class Host
         bat.SetActive(false);
         hart.SetActive(false);
         GameObject batGenerator = new GameObject("batGenerator");
-        if (hard)
-        {
-            bat.AddComponent<batmove_hard>();
-            batGenerator.AddComponent<hardbat>().batPrefab = bat;
-        }
-        else
-        {
-            bat.AddComponent<batmove>();
-            batGenerator.AddComponent<BATGENERATOR>().batPrefab = bat;
-        }
         new GameObject("hartGenerator").AddComponent<HARTGENERATOR>().hartPrefab = hart;
         GameObject gall = Body("gall", 12, 0, "Gall", 0);
         gall.GetComponent<Collider2D>().size = new Vector2(1, 10);
         GameObject pointer = Make("pointer", -3.5f, 4.5f);
         if (hard)
         {
+            bat.AddComponent<batmove_hard>();
+            batGenerator.AddComponent<hardbat>().batPrefab = bat;
             gall.AddComponent<hardgall>();
             pointer.AddComponent<hardpointer>();
         }
         else
         {
+            bat.AddComponent<batmove>();
+            batGenerator.AddComponent<BATGENERATOR>().batPrefab = bat;
             gall.AddComponent<Gallmove>();
             pointer.AddComponent<pointermove>();
         }

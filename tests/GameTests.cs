@@ -1,7 +1,7 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static UnityEngine.GameObject;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -9,8 +9,6 @@ using Xunit;
 public class GameTests
 {
     public GameTests() => Host.Register();
-
-    static GameObject Find(string name) => GameObject.Find(name);
 
     static birdcontroll Bird() => Find("bird").GetComponent<birdcontroll>();
 
