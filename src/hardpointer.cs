@@ -9,9 +9,9 @@ public class hardpointer : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Every 10 seconds it steps by this amount; 0.7777778 × 9 steps is about 7 units over the
-        // 90-second hard run.
-        x = 0.7777778f;
+        // 70 / 90 is about 0.7778 per 10-second step, so 9 steps cover 7 units over the 90-second
+        // hard run.
+        x = 70f / 90;
     }
 
     // Update is called once per frame
